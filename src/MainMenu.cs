@@ -171,6 +171,18 @@ public class MainMenu : MonoBehaviour {
         }
 }
 
+    /// <summary>
+    /// The bus selection panel's buttons: saves the chosen bus (1 red, 2 blue, 3 yellow) for
+    /// InGameTruckManager and opens the level panel, the reverse of backBtn2.
+    /// </summary>
+    public void selectBus(int i)
+    {
+        PlayerPrefs.SetInt("SelectedTruck", i);
+        busSelection.SetActive(false);
+        redBuss.SetActive(false);
+        levelsPanel.SetActive(true);
+    }
+
     public void OnRateUs()
     {
         Application.OpenURL("market://details?id=com.example.parkinggame");
