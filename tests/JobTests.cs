@@ -216,7 +216,7 @@ public class JobTests
     }
 
     [Fact]
-    public void PickUpThenDropOff_WinsTheLevel()
+    public void PickUp_PassengersBoardAndTheBusComesBack()
     {
         Play();
         Run("speed 0", "enter stationCollider", "wait 0.1");
@@ -234,8 +234,13 @@ public class JobTests
         Assert.False(On("redBus2"));
         Assert.True(On("instPanellll"));
         Assert.Equal(0.00001f, Time.timeScale);
+    }
 
-        Run("click ForPanels OnClickpanel2", "enter stationcollider2", "wait 0.1");
+    [Fact]
+    public void DropOff_WinsTheLevel()
+    {
+        Play();
+        Run("speed 0", "enter stationcollider2", "wait 0.1");
         Assert.True(On("dropPassengers10"));
         Assert.False(On("building"));
         Assert.True(On("redBus2"));
@@ -407,9 +412,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("CompleteLevel", 5);
         Play();
-        Host.Get("redBus2").SetActive(true);
-        Script<dummybuswork2>("redBus2").enabled = true;
-        Run("wait 13.1");
+        Run("speed 0", "enter stationcollider2", "wait 13.1");
         Assert.True(On("winPanel"));
         Assert.Equal(5, PlayerPrefs.GetInt("CompleteLevel"));
     }
