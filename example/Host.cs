@@ -75,7 +75,7 @@ public static class Host
         switch (w.FirstOrDefault())
         {
             case "click":
-                Get(w[1]).SendMessage(w[2], w.Length > 3 ? int.Parse(w[3]) : null);
+                Find(w[1]).SendMessage(w[2], w.Length > 3 ? int.Parse(w[3]) : null);
                 break;
             case "wait":
                 for (var t = step / 2; t < Number(w[1]); t += step)
@@ -88,7 +88,7 @@ public static class Host
                 foreach (var bus in Buses()) bus.GetComponent<RCC_CarControllerV3>().speed = Number(w[1]);
                 break;
             case "enter":
-                var contact = (Buses().First(b => b.activeSelf), Get(w[1]));
+                var contact = (Buses().First(b => b.activeSelf), Find(w[1]));
                 contacts.Add(contact);
                 Touch(contact.Item1, contact.Item2, "OnTriggerEnter");
                 break;
@@ -105,6 +105,8 @@ public static class Host
                 break;
         }
     }
+
+    static GameObject Find(string name) => Get(name) ?? throw new ArgumentException("no object named " + name);
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
