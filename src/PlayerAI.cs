@@ -43,7 +43,8 @@ public class PlayerAI : MonoBehaviour {
            
             Vector3 Dir = targetWp.position - this.transform.position;
             Quaternion rot = Quaternion.LookRotation(Dir);
-            transform.Translate(Direction * moveS * Time.deltaTime);
+            transform.rotation = rot;
+            transform.Translate(Direction * moveS * Time.deltaTime, Space.World);
         }
         else
         {

@@ -16,11 +16,12 @@ public class TimeTIMER : MonoBehaviour
 
     void Update()
     {
-        // Update keeps running after the time scale is set to 0, so this check is made every
-        // frame.
+        // Update keeps running after the time scale is set to 0, so the timer turns itself off
+        // once the level is lost.
         if (gameTimer <= 0)
         {
             FailLevel();
+            enabled = false;
         }
 
         gameTimer -= Time.deltaTime;

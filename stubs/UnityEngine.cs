@@ -194,12 +194,15 @@ namespace UnityEngine
             p.children.Add(this);
         }
 
-        /// <summary>Moves in local space.</summary>
-        public void Translate(Vector3 translation) => position += rotation * translation;
+        /// <summary>Moves in local space, or in world space when asked.</summary>
+        public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
+            position += relativeTo == Space.World ? translation : rotation * translation;
 
         public void RotateAround(Vector3 axis, float angle) =>
             rotation = new Quaternion(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.n), angle) * rotation.q);
     }
+
+    public enum Space { World, Self }
 
     public class Collider : Component { }
 

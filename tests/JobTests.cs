@@ -198,7 +198,7 @@ public class JobTests
         Run("wait 0.05");
         Assert.Equal("01:15", Script<UnityEngine.UI.Text>("timer").text);
         countdown.gameTimer = 0.5f;
-        Run("wait 1");
+        Assert.Single(Printed("wait 1").Split('\n'), line => line == " Native banner");
         Assert.True(On("youLosePanel"));
         Assert.False(On("meraTimer"));
         Assert.Equal(0, Time.timeScale);
@@ -309,6 +309,7 @@ public class JobTests
     {
         Play();
         var car = Script<PlayerAI>("PlayerAI");
+        car.transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
         var targets = new List<int> { car.TargetWaypointIndex };
         for (var i = 0; i < 200 && targets.Count < 4; i++)
         {
@@ -317,6 +318,8 @@ public class JobTests
         }
         Assert.Equal(new[] { 0, 1, 2, 0 }, targets);
         Assert.True(Vector3.Distance(car.transform.position, new Vector3(0, 0, 0)) < 1);
+        Run("wait 0.05");
+        Assert.True(Vector3.Distance(car.transform.rotation * new Vector3(0, 0, 1), (car.targetWp.position - car.transform.position).normalized) < 0.01f);
     }
 
     [Fact]
