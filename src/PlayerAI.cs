@@ -41,9 +41,7 @@ public class PlayerAI : MonoBehaviour {
         {
             Vector3 Direction = (targetWp.position - transform.position).normalized;
            
-            Vector3 Dir = targetWp.position - this.transform.position;
-            Quaternion rot = Quaternion.LookRotation(Dir);
-            transform.rotation = rot;
+            transform.rotation = Quaternion.LookRotation(Direction);
             transform.Translate(Direction * moveS * Time.deltaTime, Space.World);
         }
         else
