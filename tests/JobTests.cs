@@ -9,7 +9,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job of ../shared/jobs.md through src/'s scripts, joined as the example joins them.</summary>
+/// <summary>Each job that the game offers a player, through src/'s scripts joined as the example joins them.</summary>
 public class JobTests
 {
     public JobTests()
